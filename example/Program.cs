@@ -1,6 +1,6 @@
 using QCDataLib.FileData;
 using System;
-using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.IO;
@@ -42,11 +42,11 @@ namespace QCDataLib.Example
             Print("Test data", FileDataLib.Tabulate(lib.GetTestData()));
         }
 
-        static void Print(IList records)
+        static void Print<T>(List<T> records)
         {
-            var properties = TypeDescriptor.GetProperties(records.GetType().GetGenericArguments()[0]).Cast<PropertyDescriptor>().ToList();
+            var properties = TypeDescriptor.GetProperties(typeof(T)).Cast<PropertyDescriptor>().ToList();
             Console.WriteLine(string.Join("\t", properties.Select(p => p.DisplayName)));
-            foreach (object record in records)
+            foreach (T record in records)
             {
                 Console.WriteLine(string.Join("\t", properties.Select(p => p.GetValue(record))));
             }

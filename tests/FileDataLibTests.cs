@@ -4,7 +4,7 @@ using Xunit;
 
 namespace QCDataLib.Tests
 {
-    // These share one site's data folder, so they stay in one class, which xunit runs in order.
+    // These share one site's data folder, so they stay in one class, whose tests xunit runs one at a time.
     public class FileDataLibTests
     {
         [Fact]
